@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class StartGame : MonoBehaviour {
+	// Use this for initializ
+	void Start () {
+	
+		}
+	// Update is called once per frame
+void Update () {
+if (Input.GetKey (KeyCode.Return)) {
+
+Application.LoadLevel("Fase1");
+
+}
+}
+}
