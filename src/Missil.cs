@@ -15,7 +15,7 @@ public class Missil : MonoBehaviour {
 	void OnTriggerEnter(Collider other){
 		if(other.transform.tag == "Doc"){
 			Settings.qtdeDocs--;
-			Destroy(other);
+			Destroy(other.gameObject);
 			Destroy(gameObject);
 		}
 
