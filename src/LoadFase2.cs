@@ -8,7 +8,7 @@ public class LoadFase2 : MonoBehaviour {
 		
 		// Update is called once per frame
 		void Update () {
-			if (Input.GetKey (KeyCode.Space)) {
+			if (Input.GetKeyDown (KeyCode.Space)) {
 				switch(Application.loadedLevelName){
 				case "Intro1": Application.LoadLevel("Intro2"); break;
 				case "Intro2": Application.LoadLevel("Intro3"); break;

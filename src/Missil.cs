@@ -7,7 +7,7 @@ public class Missil : MonoBehaviour {
 	void Update () {
 		if (alvo != null) {
 			transform.Rotate (0, 0,
-			                  Vector3.Angle (transform.position, alvo.transform.position) - transform.eulerAngles.z);
+			                  Mathf.Atan2 (transform.position.x - alvo.transform.position.x, transform.position.z - alvo.transform.position.z) * Mathf.Rad2Deg - transform.eulerAngles.z);
 			transform.Translate (0, velocity * Time.deltaTime, 0);
 
 		}

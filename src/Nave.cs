@@ -9,6 +9,7 @@ public class Nave : MonoBehaviour {
 	public Missil missel;
 	// Use this for initialization
 	void Start () {
+		temMissel = false;
 	}
 	// Update is called once per frame
 	void Update () {

@@ -31,8 +31,9 @@ public class GameTests {
 	public void SpaceMovesOnOneLevelAPress () {
 		Play("Intro1");
 		foreach (var level in "Intro2 Intro3 Intro4 Intro5 Intro6 Intro7 Fase1 transA1 maquina2 transA3 Fase2 transb1 transb2 transb3 End".Split(' ')) {
-			Hold(1, Space);
+			Hold(2, Space);
 			Assert.Equal(level, Application.loadedLevelName);
+			Hold(1);
 		}
 	}
 
@@ -81,10 +82,10 @@ public class GameTests {
 
 	[Fact]
 	public void TheShipPatrolsAndItsMissileKillsTheLastDoctor () {
-		Nave.temMissel = false;
 		Play("Fase2");
+		Hold(1, R); // a restart fires again
 		var alvo = Docs[2];
-		Hold(30);
+		Hold(32, D); // to x 2
 		Assert.True(alvo == null);
 		Assert.Empty(Object.FindObjectsOfType<Missil>());
 		Assert.Equal(2, Settings.qtdeDocs);

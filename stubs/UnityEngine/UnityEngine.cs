@@ -11,14 +11,17 @@ public enum KeyCode { Return, Space, R, W, A, S, D, UpArrow, DownArrow, LeftArro
 public struct Vector3 {
 	public float x, y, z;
 	public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-	public float magnitude => MathF.Sqrt(Dot(this, this));
-	static float Dot (Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
+	public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
 	public static Vector3 operator + (Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
 	public static Vector3 operator - (Vector3 a, Vector3 b) => a + b * -1;
 	public static Vector3 operator * (Vector3 a, float f) => new(a.x * f, a.y * f, a.z * f);
-	public static float Angle (Vector3 a, Vector3 b) => MathF.Acos(Math.Clamp(Dot(a, b) / a.magnitude / b.magnitude, -1, 1)) * 180 / MathF.PI;
 	static float R (float f) => MathF.Round(f, 1) + 0f;
 	public override string ToString () => $"({R(x)}, {R(y)}, {R(z)})";
+}
+
+public static class Mathf {
+	public const float Rad2Deg = 180 / MathF.PI;
+	public static float Atan2 (float y, float x) => MathF.Atan2(y, x);
 }
 
 public struct Quaternion { public Vector3 eulerAngles; }
@@ -29,7 +32,6 @@ public class Object {
 	internal Object Clone () => (Object)MemberwiseClone();
 	public static bool operator == (Object a, Object b) => a is null || a.destroyed ? b is null || b.destroyed : (object)a == b;
 	public static bool operator != (Object a, Object b) => !(a == b);
-	// returns the clone's matching component
 	public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
 		var c = original as Component;
 		var g = c?.gameObject ?? (GameObject)original;
