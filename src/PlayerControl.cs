@@ -20,7 +20,7 @@ public class PlayerControl : MonoBehaviour {
 		if (other.transform.tag == "Buraco") {
 			caindo = true;
 			transform.Find("doutor4").GetComponent<Animator>().Play("Caindo");
-			transform.GetComponent<Collider>().collider.isTrigger = true;
+			collider.isTrigger = true;
 		}
 		if(other.transform.tag =="Inferno"){
 			Settings.qtdeDocs--;
@@ -116,9 +116,7 @@ public class PlayerControl : MonoBehaviour {
 				andando=true;
 
 			}
-			Quaternion rot = transform.rotation;
-			Vector3 eulerRot = rot.eulerAngles;
-						if (eulerRot.y != direcao * 90) {
+						if (transform.rotation.eulerAngles.y != direcao * 90) {
 								transform.Rotate (0, direcao * 90 - transform.rotation.eulerAngles.y, 0);
 			
 						}
