@@ -22,7 +22,7 @@ public class Nave : MonoBehaviour {
 		if (!temMissel) {
 			temMissel=true;
 			Missil missel_ = (Missil)Instantiate(missel,transform.position+new Vector3(1,1,1),transform.rotation);
-			missel_.alvo = (PlayerControl)Settings.ultimoDoto[Settings.ultimoDoto.Count-1];
+			missel_.alvo = (PlayerControl)Settings.doutores[Settings.doutores.Count-1];
 		}
 
 	}

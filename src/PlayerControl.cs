@@ -8,7 +8,7 @@ public class PlayerControl : MonoBehaviour {
 	public bool caindo =false;
 	// Use this for initialization
 	void Start () {
-		Settings.ultimoDoto.Add (this);
+		Settings.doutores.Add (this);
 	}
 	// Update is called once per frame
 	void Update () {

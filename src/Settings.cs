@@ -3,7 +3,7 @@ using System.Collections;
 public class Settings : MonoBehaviour {
 	public int quantidadeDoutores = 1;
 	public static int qtdeDocs=0; 
-	public static ArrayList ultimoDoto = new ArrayList();
+	public static ArrayList doutores = new ArrayList();
 	// Use this for initialization
 	void Start () {
 		Permanente.p.audio.Stop ();
