@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class LoadFase2 : MonoBehaviour {
-	// Use this for initializ
+	// Use this for initialization
 	void Start () {
 	
 		}
